@@ -21,9 +21,10 @@ namespace Example
             definition.DefineSchema(host);
             for (var i = 0; i < host.Properties.Count; i++)
             {
+                var property = host.Properties[i];
                 if (i < args.Length)
-                    host.Properties[i].Value = args[i];
-                Console.WriteLine($"{host.Properties[i].DisplayName} ({host.Properties[i].Description}): {host.Properties[i].Value}");
+                    property.Value = args[i];
+                Console.WriteLine($"{property.DisplayName} ({property.Description}): {property.Value}");
             }
 
             var missing = host.Properties.FirstOrDefault(p => p.Required && string.IsNullOrEmpty(p.Value));
