@@ -27,9 +27,8 @@ namespace CallMatlab
             // becomes cd 'C:\a''b'; a null folder becomes cd ''.
             FolderAddress = "cd " + "'" + (FolderAddress ?? string.Empty).Replace("'", "''") + "'";
 
-            MLApp.MLApp matlab;
             // A new MATLAB automation session is created every time an entity reaches the step.
-            matlab = new MLApp.MLApp();
+            var matlab = new MLApp.MLApp();
             matlab.Execute(FolderAddress);
             // The function name is sent as-is, so it runs with whatever arguments the text itself
             // contains.
