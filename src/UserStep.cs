@@ -25,7 +25,7 @@ namespace CallMatlab
             
             // Wraps the folder in single quotes and doubles any embedded quote, so "C:\a'b"
             // becomes cd 'C:\a''b'; a null folder becomes cd ''.
-            FolderAddress = "cd " + "'" + (FolderAddress ?? string.Empty).Replace("'", "''") + "'";
+            FolderAddress = "cd '" + (FolderAddress ?? string.Empty).Replace("'", "''") + "'";
 
             // A new MATLAB automation session is created every time an entity reaches the step.
             var matlab = new MLApp.MLApp();
